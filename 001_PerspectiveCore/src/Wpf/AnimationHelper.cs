@@ -3,7 +3,7 @@ namespace Perspective.Core.Wpf {
 	using System.Windows.Media.Animation;
 	public static class AnimationHelper {
 		public static ClockController GetController(MediaElement player) {
-			var result = (ClockController)null;
+			ClockController result = null;
 			Clock curClock = player.Clock;
 			// HasControllableRoot false means no clock in the chain can be controlled, so the walk
 			// is skipped and null returned.
