@@ -22,14 +22,14 @@ namespace Perspective.Model {
       // executable's folder.
       DirectoryCatalog catalog = new DirectoryCatalog("Extensions");
       CompositionContainer container = new CompositionContainer(catalog);
-      AttributedModelServices.ComposeParts(container, this);
+      container.ComposeParts(this);
     }
 
     private BitmapImage GetRandomImage(String dirName) {
       BitmapImage image = null;
       DirectoryInfo diInfo = new DirectoryInfo(dirName);
       FileInfo[] diaImgs = diInfo.GetFiles("*.jpg");
-      if (diaImgs.GetLength(0) > 0) {
+      if (diaImgs.Length > 0) {
         Random rnd = new Random();
         // Next's upper bound is exclusive, so with 3 files the index is 0, 1 or 2.
         String path = diaImgs[rnd.Next(0, diaImgs.Length)].FullName;
